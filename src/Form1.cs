@@ -313,6 +313,31 @@ namespace VeldeDex
             p.Start();
         }
         /// <summary>
+        /// Adds the VeldeDex command bar, whose button starts VeldeDex, to Word once.
+        /// </summary>
+        private void CommandBar(Word.Application wdApp)
+        {
+            if (oStatus) return;
+            AddCommandBar(wdApp.CommandBars);
+            wdApp.DocumentBeforeClose += new Word.ApplicationEvents4_DocumentBeforeCloseEventHandler(wd_DocumentBeforeClose);
+            oStatus = true;
+        }
+        private void CommandBar_Excel(Excel.Application xlApp)
+        {
+            if (oStatus) return;
+            AddCommandBar(xlApp.CommandBars);
+            xlApp.WorkbookBeforeClose += new Excel.AppEvents_WorkbookBeforeCloseEventHandler(WorkbookBeforeClose);
+            oStatus = true;
+        }
+        private void AddCommandBar(Office.CommandBars bars)
+        {
+            oCommandBar = bars.Add("VeldeDex", Office.MsoBarPosition.msoBarTop, false, true);
+            oButton = (Office.CommandBarButton)oCommandBar.Controls.Add(Office.MsoControlType.msoControlButton);
+            oButton.Caption = "VeldeDex";
+            oButton.Click += new Office._CommandBarButtonEvents_ClickEventHandler(oButton_Click);
+            oCommandBar.Visible = true;
+        }
+        /// <summary>
         /// Builds a fake WM_HOTKEY message with MYKEYID in WParam and routes it through WndProc,
         /// giving the same effect as pressing Ctrl+Shift+A.
         /// </summary>
