@@ -15,7 +15,7 @@ namespace VeldeDex.VeldeDexwebservice
 
 		public Lookup()
 		{
-			this.Url = ConfigurationManager.AppSettings["VeldeDex.VeldeDexwebservice.Lookup"];
+			this.Url = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None).AppSettings.Settings["VeldeDex.VeldeDexwebservice.Lookup"].Value;
 		}
 
 		[SoapDocumentMethod(ServiceNamespace + "ByPostCode", RequestNamespace = ServiceNamespace, ResponseNamespace = ServiceNamespace, Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped)]
