@@ -273,7 +273,7 @@ namespace VeldeDex
                                    // The return leaves the process loop at once, so the paste is
                                    // sent only to one window and the later forms-hiding code is
                                    // skipped.
-                                   System.Windows.Forms.SendKeys.Send("^{v}{ENTER}");
+                                   System.Windows.Forms.SendKeys.Send("^v{ENTER}");
                                    return;
                                }
                            }

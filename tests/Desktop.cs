@@ -84,7 +84,8 @@ namespace VeldeDex.Tests
 
 		public static ToolStripMenuItem Menu(Form form, string name)
 		{
-			return (ToolStripMenuItem)Get<MenuStrip>(form, "menuStrip1").Items.Find(name, true)[0];
+			ToolStripItemCollection items = Get<MenuStrip>(form, "menuStrip1").Items;
+			return (ToolStripMenuItem)(items[name] ?? ((ToolStripMenuItem)items["optionsToolStripMenuItem"]).DropDownItems[name]);
 		}
 
 		public static void Find(Form1 form, string postcode)
