@@ -428,8 +428,8 @@ namespace VeldeDex
                      System.Diagnostics.Process[] topCount = null;
                      topCount = System.Diagnostics.Process.GetProcesses();
                      // The first WINWORD or EXCEL process found wins, in process enumeration
-                     // order; if neither runs, StrProcessType keeps its previous value while the
-                     // button reads "Paste to Anywhere".
+                     // order; if neither runs, StrProcessType is cleared so that the paste goes
+                     // where the button says, "Paste to Anywhere".
                      foreach (System.Diagnostics.Process p in topCount)
                      {
                          try
@@ -450,7 +450,7 @@ namespace VeldeDex
                              else
                              {
                                  button2.Text = "Paste to Anywhere";
-
+                                 StrProcessType = string.Empty;
                              }
                          }
 

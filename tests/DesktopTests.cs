@@ -18,6 +18,14 @@ namespace VeldeDex.Tests
 			return Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString())).FullName;
 		}
 
+		/// <summary>Runs a program under that process name, as Word (WINWORD) or Excel (EXCEL) would be.</summary>
+		static Process RunAs(string name)
+		{
+			string program = Path.Combine(NewFolder(), name);
+			File.Copy("/bin/sleep", program);
+			return Process.Start(program, "60");
+		}
+
 		static Form1 OpenWithAddressSelected()
 		{
 			Form1 form = Desktop.Open(Desktop.Registered);
@@ -26,15 +34,26 @@ namespace VeldeDex.Tests
 			return form;
 		}
 
-		[Fact]
-		public void PasteToAnywhereHidesTheProgramAndFocusesTheWindowAbove()
+		[Theory]
+		[InlineData(false)]
+		[InlineData(true)]
+		public void PasteToAnywhereHidesTheProgramAndFocusesTheWindowAbove(bool wordClosedSinceAnEarlierSelection)
 		{
+			Process word = wordClosedSinceAnEarlierSelection ? RunAs("WINWORD") : null;
 			using (Form1 form = OpenWithAddressSelected())
 			using (Form notes = new Form { Text = "Notes" })
 			{
+				if (word != null)
+				{
+					word.Kill();
+					word.WaitForExit();
+					Desktop.Get<ListBox>(form, "lstResult").SelectedIndex = 0;
+				}
 				notes.Show();
 				Application.DoEvents();
-				Desktop.Get<Button>(form, "button2").PerformClick();
+				Button paste = Desktop.Get<Button>(form, "button2");
+				Assert.Equal("Paste to Anywhere", paste.Text);
+				paste.PerformClick();
 				Assert.False(form.Visible);
 				Assert.Equal("Notes", Desktop.Run("xdotool", "getwindowfocus getwindowname"));
 			}
@@ -67,9 +86,7 @@ namespace VeldeDex.Tests
 		[InlineData("EXCEL", "Paste to Excel")]
 		public void PasteToWordOrExcelReachesForTheRunningProgram(string name, string label)
 		{
-			string office = Path.Combine(NewFolder(), name);
-			File.Copy("/bin/sleep", office);
-			Process running = Process.Start(office, "60");
+			Process running = RunAs(name);
 			try
 			{
 				using (Form1 form = OpenWithAddressSelected())
