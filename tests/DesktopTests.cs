@@ -65,7 +65,7 @@ namespace VeldeDex.Tests
 			// Sends what closing the earlier tests' forms left queued for the X server.
 			Application.DoEvents();
 			string exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "VeldeDex.exe");
-			Process.Start(new ProcessStartInfo("mono", exe) { UseShellExecute = false });
+			Process program = Process.Start(new ProcessStartInfo("mono", exe) { UseShellExecute = false });
 			try
 			{
 				string window = Desktop.Run("timeout", "20 xdotool search --sync --onlyvisible --name " + Title);
@@ -73,6 +73,8 @@ namespace VeldeDex.Tests
 				Thread.Sleep(1000);
 				Assert.Equal("", Desktop.Run("xdotool", "search --onlyvisible --name " + Title));
 				Desktop.Run("xdotool", "key ctrl+shift+a");
+				// The restart ends this instance; xdotool's search fails on windows that go while it looks.
+				Assert.True(program.WaitForExit(20000));
 				Assert.NotEqual("", Desktop.Run("timeout", "20 xdotool search --sync --onlyvisible --name " + Title));
 			}
 			finally
