@@ -226,7 +226,8 @@ namespace VeldeDex
                                 // address.
                                 range.Value = range.Value + c.ToString();
                             }
-                         System.Windows.Forms.SendKeys.Send("^{v}{ENTER}");
+                         // The address is in the cell already: Enter alone moves on, as Word's "\n" does.
+                         System.Windows.Forms.SendKeys.Send("{ENTER}");
 
                             System.Windows.Forms.Control.CheckForIllegalCrossThreadCalls = false;
                            this.Hide();
@@ -283,8 +284,9 @@ namespace VeldeDex
                    }
            
               
-                // In the Word and Excel branches this runs for every non-matching process before
-                // the match is found, hiding all open forms.
+                // Only after the window walk finds no window: in the Word and Excel branches a
+                // non-matching process hides nothing, as a match hides this form itself.
+                if (StrProcessType.Equals(string.Empty))
                 foreach (Form f in Application.OpenForms)
 			    {
                     

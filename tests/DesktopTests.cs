@@ -96,6 +96,7 @@ namespace VeldeDex.Tests
 					Button paste = Desktop.Get<Button>(form, "button2");
 					Assert.Equal(label, paste.Text);
 					Assert.Equal(new NotImplementedException().Message, Desktop.AnswerMessageBox(paste.PerformClick));
+					Assert.True(form.Visible);
 				}
 			}
 			finally
