@@ -101,6 +101,8 @@ namespace VeldeDex
     {
        if(txtPostcode.TextLength>3)
        {
+        try
+        {
         VeldeDex.VeldeDexwebservice.Lookup wsLookupService = new VeldeDex.VeldeDexwebservice.Lookup();
         VeldeDex.VeldeDexwebservice.InterimResults result = wsLookupService.ByPostCode(txtPostcode.Text, strAccount);
          System.Text.StringBuilder str = new System.Text.StringBuilder();
@@ -130,6 +132,12 @@ namespace VeldeDex
            {
                  lblAddress.Text = "No matching records found.";
             }
+        }
+        catch (Exception ex)
+        {
+            // A failed call (a network error or a timeout) is shown as the service's own errors are.
+            lblAddress.Text = ex.Message;
+        }
        }
        else
        {
@@ -141,8 +149,7 @@ namespace VeldeDex
     {
         lblAddress.Text = "Please enter valid UK Postcode.";
     }
-    // These resets run on every path except an exception from the web service, which would leave
-    // the button disabled and the title showing "Fetching".
+    // These resets run on every path, a failed call to the web service included.
     btnFind.Enabled = true;
     this.Text = "veldedex Desktop Client";
     this.Cursor = System.Windows.Forms.Cursors.Default;
@@ -395,6 +402,8 @@ namespace VeldeDex
 			{
 				Cursor=Cursors.WaitCursor;
 				lblAddress.Text="";
+				try
+				{
 				VeldeDex.VeldeDexwebservice.Lookup wsLookupService = new VeldeDex.VeldeDexwebservice.Lookup();
 				// h1 maps the list index to the service id stored by btnFind_Click, so the list
 				// must not be re-sorted or edited independently of h1.
@@ -461,6 +470,13 @@ namespace VeldeDex
                         MessageBox.Show(ex.Message);
                     }
                 }
+				}
+				catch (Exception ex)
+				{
+					// A failed call to the service copies nothing and shows why.
+					Cursor=Cursors.Default;
+					lblAddress.Text=ex.Message;
+				}
 
 			}
 			else
@@ -507,6 +523,8 @@ namespace VeldeDex
                     this.Text = "Validating Account No against Database...Please wait.";
                     this.Cursor = System.Windows.Forms.Cursors.WaitCursor;
 					string strRes=string.Empty;
+			        try
+			        {
 			        VeldeDex.VeldeDexwebservice.Lookup wsLookupService = new VeldeDex.VeldeDexwebservice.Lookup();
 			        strRes = wsLookupService.FindAccountNo(txtAccountNo.Text.Trim());
 					if(strRes=="0")
@@ -529,6 +547,12 @@ namespace VeldeDex
 					pnlAccount.Visible=false;
 					
 					}
+			        }
+			        catch (Exception ex)
+			        {
+			            // A failed call to the service leaves AccountNo as it was, and the resets below run.
+			            lblError.Text = ex.Message;
+			        }
 				}
 				else 
 				{

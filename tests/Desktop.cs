@@ -53,13 +53,21 @@ namespace VeldeDex.Tests
 
 		public static string AccountNo
 		{
-			get { return Config().AppSettings.Settings["AccountNo"].Value; }
-			set
-			{
-				Configuration config = Config();
-				config.AppSettings.Settings["AccountNo"].Value = value;
-				config.Save(ConfigurationSaveMode.Modified);
-			}
+			get { return Setting("AccountNo"); }
+			set { Save("AccountNo", value); }
+		}
+
+		public static string Setting(string key)
+		{
+			return Config().AppSettings.Settings[key].Value;
+		}
+
+		/// <summary>Saves a setting in the config file that Form1 and the service client read.</summary>
+		public static void Save(string key, string value)
+		{
+			Configuration config = Config();
+			config.AppSettings.Settings[key].Value = value;
+			config.Save(ConfigurationSaveMode.Modified);
 		}
 
 		static Configuration Config()

@@ -78,6 +78,43 @@ namespace VeldeDex.Tests
 			}
 		}
 
+		[Fact]
+		public void RegisterFindAndSelectShowWhyWhenTheServiceCannotBeReached()
+		{
+			const string setting = "VeldeDex.VeldeDexwebservice.Lookup", refused = "Connection refused";
+			string address = Desktop.Setting(setting);
+			using (Form1 form = Desktop.Open(Desktop.Registered))
+			{
+				Desktop.Find(form, "ZZ2 3BB");
+				Desktop.Save(setting, "http://127.0.0.1:1/Lookup.asmx");
+				try
+				{
+					Label message = Desktop.Get<Label>(form, "lblAddress");
+					Desktop.Get<ListBox>(form, "lstResult").SelectedIndex = 1;
+					Assert.Contains(refused, message.Text);
+					Assert.Equal(Cursors.Default, form.Cursor);
+					Desktop.Find(form, "ZZ1 1AA");
+					Assert.Contains(refused, message.Text);
+					Assert.True(Desktop.Get<Button>(form, "btnFind").Enabled);
+					Assert.Equal("veldedex Desktop Client", form.Text);
+					using (Form1 unregistered = Desktop.Open(""))
+					{
+						Desktop.Get<TextBox>(unregistered, "txtAccountNo").Text = Desktop.Registered;
+						Button submit = Desktop.Get<Button>(unregistered, "btnSave");
+						submit.PerformClick();
+						Assert.Contains(refused, Desktop.Get<Label>(unregistered, "lblError").Text);
+						Assert.Equal("", Desktop.AccountNo);
+						Assert.True(submit.Enabled);
+						Assert.Equal("veldedex Desktop Client", unregistered.Text);
+					}
+				}
+				finally
+				{
+					Desktop.Save(setting, address);
+				}
+			}
+		}
+
 		[Theory]
 		[InlineData(0, "Acme Widgets Ltd\nRiverside House\nMill Lane\nUpper Dale\nSampleford\nZZ2 3BB")]
 		[InlineData(1, "5 Mill Lane\nUpper Dale\nSampleford\nZZ2 3BB")]
