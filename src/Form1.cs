@@ -68,7 +68,7 @@ namespace VeldeDex
 			button2.Enabled=false;
             btnClear.Enabled = false;
 			VeldeDex.VeldeDexwebservice.Lookup wsLookupService = new VeldeDex.VeldeDexwebservice.Lookup();
-            strAccount = m_Config.AppSettings.Settings["AccountNo"].Value.ToString().Trim();
+            strAccount = m_Config.AppSettings.Settings["AccountNo"].Value.Trim();
             if (strAccount == string.Empty)
             {
                 pnlAccount.Visible = true;
@@ -86,7 +86,7 @@ namespace VeldeDex
             Configuration config =
        ConfigurationManager.OpenExeConfiguration(
            ConfigurationUserLevel.None);
-     strAccount = config.AppSettings.Settings["AccountNo"].Value.ToString().Trim();
+     strAccount = config.AppSettings.Settings["AccountNo"].Value.Trim();
      // h1 is keyed by list index, so it must be cleared together with lstResult; otherwise h1.Add
      // throws on a duplicate key on the second search.
      h1.Clear();
@@ -111,12 +111,12 @@ namespace VeldeDex
            {
                // The service reports errors through the first entry's ErrorMessage rather than by
                // an exception, so only entry 0 is checked before listing.
-               VeldeDex.VeldeDexwebservice.InterimResult entry = (VeldeDex.VeldeDexwebservice.InterimResult)result.Results[0];
+               VeldeDex.VeldeDexwebservice.InterimResult entry = result.Results[0];
                if(entry.ErrorMessage==null)
                { 
                for (int entryIndex = 0; entryIndex < result.Results.Length; entryIndex++)
                {  
-                   entry = (VeldeDex.VeldeDexwebservice.InterimResult)result.Results[entryIndex];
+                   entry = result.Results[entryIndex];
                    str.Remove(0, str.Length);
                     lstResult.Items.Add(entry.Description);
                     // The key is the loop index, which matches the ListBox index because items are
@@ -173,7 +173,7 @@ namespace VeldeDex
 			{
                    if (StrProcessType.Equals(ProcessType._Word.ToString()))
                    {
-                       if (p.ProcessName.ToString().Equals("WINWORD"))
+                       if (p.ProcessName.Equals("WINWORD"))
                        {
                           
                            strCheck = "y";
@@ -213,7 +213,7 @@ namespace VeldeDex
                    }
                    else if (StrProcessType.Equals(ProcessType._Excel.ToString()))
                    {
-                       if (p.ProcessName.ToString().Equals("EXCEL"))
+                       if (p.ProcessName.Equals("EXCEL"))
                        {
 
                            strCheck = "y";
@@ -412,7 +412,7 @@ namespace VeldeDex
                 System.Text.StringBuilder str = new System.Text.StringBuilder();
                 
                // Only the first result is used; an empty Results array would throw here.
-               VeldeDex.VeldeDexwebservice.AddressResult entry = (VeldeDex.VeldeDexwebservice.AddressResult)result.Results[0];
+               VeldeDex.VeldeDexwebservice.AddressResult entry = result.Results[0];
                 str.Remove(0, str.Length);
                 if (entry.OrganisationName.Trim() != "") str.Append(entry.OrganisationName.Trim() + "\n");
                 // The service sends "0" when there is no building number, so the number is skipped
@@ -446,13 +446,13 @@ namespace VeldeDex
                          try
                          {
 
-                             if (p.ProcessName.ToString().Equals("WINWORD"))
+                             if (p.ProcessName.Equals("WINWORD"))
                              {
                                  button2.Text = "Paste to Word";
                                  StrProcessType = ProcessType._Word.ToString();
                                  break;
                              }
-                             else if (p.ProcessName.ToString().Equals("EXCEL"))
+                             else if (p.ProcessName.Equals("EXCEL"))
                              {
                                  button2.Text = "Paste to Excel";
                                  StrProcessType = ProcessType._Excel.ToString();
