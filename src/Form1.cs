@@ -67,7 +67,6 @@ namespace VeldeDex
             RegisterHotKey(this.Handle, MYKEYID, MOD_CONTROL+MOD_SHIFT, Keys.A);
 			button2.Enabled=false;
             btnClear.Enabled = false;
-			VeldeDex.VeldeDexwebservice.Lookup wsLookupService = new VeldeDex.VeldeDexwebservice.Lookup();
             strAccount = m_Config.AppSettings.Settings["AccountNo"].Value.Trim();
             if (strAccount == string.Empty)
             {
@@ -105,7 +104,6 @@ namespace VeldeDex
         {
         VeldeDex.VeldeDexwebservice.Lookup wsLookupService = new VeldeDex.VeldeDexwebservice.Lookup();
         VeldeDex.VeldeDexwebservice.InterimResults result = wsLookupService.ByPostCode(txtPostcode.Text, strAccount);
-         System.Text.StringBuilder str = new System.Text.StringBuilder();
            
            if (result.Results.Length > 0)
            {
@@ -117,7 +115,6 @@ namespace VeldeDex
                for (int entryIndex = 0; entryIndex < result.Results.Length; entryIndex++)
                {  
                    entry = result.Results[entryIndex];
-                   str.Remove(0, str.Length);
                     lstResult.Items.Add(entry.Description);
                     // The key is the loop index, which matches the ListBox index because items are
                     // added in the same order; lstResult_SelectedIndexChanged relies on this
@@ -165,9 +162,8 @@ namespace VeldeDex
 		void button2_Click(object sender, EventArgs e)
 		{
             string text2 = System.Windows.Forms.Clipboard.GetText(System.Windows.Forms.TextDataFormat.Text);
-            System.Diagnostics.Process[] topCount = null;
-            topCount = System.Diagnostics.Process.GetProcesses();
-            foreach (System.Diagnostics.Process p in topCount)
+            System.Diagnostics.Process[] processes = System.Diagnostics.Process.GetProcesses();
+            foreach (System.Diagnostics.Process p in processes)
             {
 			try
 			{
@@ -413,7 +409,6 @@ namespace VeldeDex
                 
                // Only the first result is used; an empty Results array would throw here.
                VeldeDex.VeldeDexwebservice.AddressResult entry = result.Results[0];
-                str.Remove(0, str.Length);
                 if (entry.OrganisationName.Trim() != "") str.Append(entry.OrganisationName.Trim() + "\n");
                 // The service sends "0" when there is no building number, so the number is skipped
                 // rather than printed. For example, number 12 on "High" "Street" becomes "12 High
@@ -436,12 +431,11 @@ namespace VeldeDex
                    System.Windows.Forms.Clipboard.SetText(str.ToString(), System.Windows.Forms.TextDataFormat.Text);
 				
                     button2.Enabled=true; 
-                     System.Diagnostics.Process[] topCount = null;
-                     topCount = System.Diagnostics.Process.GetProcesses();
+                     System.Diagnostics.Process[] processes = System.Diagnostics.Process.GetProcesses();
                      // The first WINWORD or EXCEL process found wins, in process enumeration
                      // order; if neither runs, StrProcessType is cleared so that the paste goes
                      // where the button says, "Paste to Anywhere".
-                     foreach (System.Diagnostics.Process p in topCount)
+                     foreach (System.Diagnostics.Process p in processes)
                      {
                          try
                          {
