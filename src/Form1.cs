@@ -44,7 +44,7 @@ namespace VeldeDex
         private const int MYKEYID = 0;
         private string StrProcessType = string.Empty;
         public System.Text.StringBuilder str = new System.Text.StringBuilder();
-        System.Collections.Hashtable h1 = new System.Collections.Hashtable();
+        System.Collections.Hashtable resultIds = new System.Collections.Hashtable();
         string strCheck = string.Empty;
        
         public const int WM_CHAR = 0x0102;
@@ -75,7 +75,7 @@ namespace VeldeDex
           
 		}
 		/// <summary>
-		/// Looks up the postcode and fills lstResult, keeping h1 so that list index N maps to the
+		/// Looks up the postcode and fills lstResult, keeping resultIds so that list index N maps to the
 		/// service id of the Nth result. The account number is re-read from the config file on
 		/// every search, so a value saved by btnSave takes effect without a restart. Input under
 		/// four characters, or empty, never reaches the service.
@@ -86,9 +86,9 @@ namespace VeldeDex
        ConfigurationManager.OpenExeConfiguration(
            ConfigurationUserLevel.None);
      strAccount = config.AppSettings.Settings["AccountNo"].Value.Trim();
-     // h1 is keyed by list index, so it must be cleared together with lstResult; otherwise h1.Add
+     // resultIds is keyed by list index, so it must be cleared together with lstResult; otherwise resultIds.Add
      // throws on a duplicate key on the second search.
-     h1.Clear();
+     resultIds.Clear();
      lblAddress.Text = string.Empty;
     this.Text = "Fetching records from internet.......";
     btnFind.Text = "Finding...";
@@ -119,7 +119,7 @@ namespace VeldeDex
                     // The key is the loop index, which matches the ListBox index because items are
                     // added in the same order; lstResult_SelectedIndexChanged relies on this
                     // pairing.
-                    h1.Add(entryIndex, entry.id);
+                    resultIds.Add(entryIndex, entry.id);
                }
                lstResult.Focus();
                }
@@ -161,7 +161,7 @@ namespace VeldeDex
 		/// </summary>
 		void button2_Click(object sender, EventArgs e)
 		{
-            string text2 = System.Windows.Forms.Clipboard.GetText(System.Windows.Forms.TextDataFormat.Text);
+            string address = System.Windows.Forms.Clipboard.GetText(System.Windows.Forms.TextDataFormat.Text);
             System.Diagnostics.Process[] processes = System.Diagnostics.Process.GetProcesses();
             foreach (System.Diagnostics.Process p in processes)
             {
@@ -182,7 +182,7 @@ namespace VeldeDex
                            wdApp.Activate();
                            
                            wdApp.Options.ConfirmConversions = true;
-                           foreach (char c in text2)
+                           foreach (char c in address)
                            {
                                // Text is typed one character at a time with a 25 ms pause; a
                                // 100-character address therefore takes at least 2.5 seconds, and
@@ -220,7 +220,7 @@ namespace VeldeDex
                            xlApp.ActiveCell.Activate();
                            
                            if (xlApp.WindowState == Microsoft.Office.Interop.Excel.XlWindowState.xlMinimized) xlApp.WindowState = Microsoft.Office.Interop.Excel.XlWindowState.xlNormal;
-                           foreach (char c in text2)
+                           foreach (char c in address)
                             {
                                 Excel.Range range;
                                 range = xlApp.ActiveCell;
@@ -401,9 +401,9 @@ namespace VeldeDex
 				try
 				{
 				VeldeDex.VeldeDexwebservice.Lookup wsLookupService = new VeldeDex.VeldeDexwebservice.Lookup();
-				// h1 maps the list index to the service id stored by btnFind_Click, so the list
-				// must not be re-sorted or edited independently of h1.
-				VeldeDex.VeldeDexwebservice.AddressResults result = wsLookupService.AddressByID(h1[lstResult.SelectedIndex].ToString());
+				// resultIds maps the list index to the service id stored by btnFind_Click, so the list
+				// must not be re-sorted or edited independently of resultIds.
+				VeldeDex.VeldeDexwebservice.AddressResults result = wsLookupService.AddressByID(resultIds[lstResult.SelectedIndex].ToString());
               
                 System.Text.StringBuilder str = new System.Text.StringBuilder();
                 
@@ -576,7 +576,7 @@ namespace VeldeDex
 			p.StartInfo.Arguments="http://www.addressfinder.example/AccountMaintainFor.aspx";
 			p.Start();
 		}
-		private bool ValidateNumeric(string Email)
+		private bool ValidateNumeric(string accountNo)
 
 {
     // Exactly nine digits anchored at both ends, so "12345678" and "1234567890" both fail. Because
@@ -585,7 +585,7 @@ namespace VeldeDex
     //local variable of Regex to create a object myRegex with parameter a regualr expression //@"the regualar expreassion"
     Regex myRegex = new Regex(strRegex, RegexOptions.IgnoreCase);
     // matching the input with the created regular expression
-    Match myMatch = myRegex.Match(Email);
+    Match myMatch = myRegex.Match(accountNo);
     if (myMatch.Success == false)
     {
         return false;
