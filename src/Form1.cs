@@ -353,7 +353,7 @@ namespace VeldeDex
             msg.LParam = (System.IntPtr)4259846;
             msg.Msg = WM_HOTKEY;
             msg.Result = (System.IntPtr)0;
-            msg.WParam = (System.IntPtr)0;
+            msg.WParam = (System.IntPtr)MYKEYID;
             this.WndProc(ref msg);
         
         }
